@@ -1,0 +1,83 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Sends one soldier to a random spawn point when the player has at least 20 coins.
+/// </summary>
+public class AttackGc : MonoBehaviour
+{
+
+
+    public GameObject OnSoldier;
+    public GameObject Soldier;
+
+    /// <summary>
+    /// Must hold at least seven transforms, since the spawn index runs from 0 to 6.
+    /// </summary>
+    public Transform[] Where;
+
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public void OAttack()
+    {
+
+        // The check and the deduction both look up "CbGOD" by name, so that object must stay
+        // active and named so.
+        if (GameObject.Find("CbGOD").GetComponent<God>().CbGod >= 20)
+        {
+            AudioSource au = GameObject.Find("ButtonAudion").gameObject.GetComponent<AudioSource>();
+            au.PlayOneShot(au.clip);
+            // Random.Range with int bounds excludes the upper bound, so num is 0 to 6; each branch
+            // spawns at Where[num] and all seven behave the same.
+            int num = UnityEngine.Random.Range(0, 7);
+            if (num == 0)
+            {
+                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                SoldierOBJ.transform.parent = OnSoldier.transform;
+            }
+            else if (num == 1)
+            {
+                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                SoldierOBJ.transform.parent = OnSoldier.transform;
+            }
+            else if (num == 2)
+            {
+                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                SoldierOBJ.transform.parent = OnSoldier.transform;
+            }
+            else if (num == 3)
+            {
+                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                SoldierOBJ.transform.parent = OnSoldier.transform;
+            }
+            else if (num == 4)
+            {
+                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                SoldierOBJ.transform.parent = OnSoldier.transform;
+            }
+            else if (num == 5)
+            {
+                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                SoldierOBJ.transform.parent = OnSoldier.transform;
+            }
+            else if (num == 6)
+            {
+                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                SoldierOBJ.transform.parent = OnSoldier.transform;
+            }
+            // Cost is only taken after a soldier is spawned, and never when funds are short.
+            GameObject.Find("CbGOD").GetComponent<God>().CbGod -= 20;
+        }
+    }
+
+}
