@@ -94,7 +94,7 @@ public class BBoss : MonoBehaviour{
 			BossHpNameText.GetComponent<Text>().text="05：";
 			BossHp.GetComponent<Slider>().maxValue=105000;
 			BossHp.GetComponent<Slider>().value=BossHp.GetComponent<Slider>().maxValue;
-			PlayerHp.GetComponent<Slider>().maxValue=270000;
+			PlayerHp.GetComponent<Slider>().maxValue=27000;
 			PlayerHp.GetComponent<Slider>().value=PlayerHp.GetComponent<Slider>().maxValue;
 			BossHurt=2700;
 			BossFang=700;
@@ -233,7 +233,7 @@ public class BBoss : MonoBehaviour{
 					BossHpNameText.GetComponent<Text>().text="05：";
 					BossHp.GetComponent<Slider>().maxValue=105000;
 					BossHp.GetComponent<Slider>().value=BossHp.GetComponent<Slider>().maxValue;
-					PlayerHp.GetComponent<Slider>().maxValue=270000;
+					PlayerHp.GetComponent<Slider>().maxValue=27000;
 					PlayerHp.GetComponent<Slider>().value=PlayerHp.GetComponent<Slider>().maxValue;
 					BossHurt=2700;
 					BossFang=700;
