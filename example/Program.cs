@@ -1,0 +1,125 @@
+// The start: plays the host's part through the stand-in engine. It sets up the language scene,
+// presses English, builds the explore boss fight for "TapSlime" and taps the boss until it falls.
+using System;
+using System.Linq;
+using Mono.Data.Sqlite;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+    static void Main()
+    {
+        Host.Scenes["TapSlime"] = TapSlime;
+        StartLanguag picker = new GameObject("StartLanguag").AddComponent<StartLanguag>();
+        picker.SSS = new GameObject("SSS");
+        picker.SSS.SetActive(false);
+        Host.Frame(0.02f);
+        picker.GotoE();
+        Console.WriteLine("Language: " + Language.LanguageService.Instance.Language.Name);
+
+        Host.Frame(0.02f);
+        Boss boss = GameObject.Find("Boss").GetComponent<Boss>();
+        int taps = 0;
+        while (boss.NumberI == 1)
+        {
+            if (!boss.enabled)
+            {
+                // The start button's click, as the scene wires it.
+                boss.enabled = true;
+                boss.GetComponent<Button>().enabled = true;
+            }
+            Host.Frame(0.02f);
+            boss.MinusBlood();
+            taps++;
+        }
+
+        Date data = GameObject.Find("Data").GetComponent<Date>();
+        Console.WriteLine("Taps: " + taps + ", lives: " + boss.xingxing.GetComponent<xingxing>().xx);
+        Console.WriteLine("Gold: " + data.God + ", diamonds: " + data.Diamond + ", boss: " + boss.NumberI);
+        DBHelper db = new DBHelper("URI=file:" + Application.persistentDataPath + "/Date.db");
+        SqliteDataReader row = db.ExecuteQuery("SELECT * FROM TanXian");
+        while (row.Read())
+            Console.WriteLine("TanXian: " + string.Join(", ", Enumerable.Range(0, row.FieldCount).Select(i => row.GetName(i) + "=" + row.GetValue(i))));
+        db.CloseSqlConnection();
+    }
+
+    /// <summary>
+    /// The explore boss fight as the scene wires it, with blank sprites for the art.
+    /// </summary>
+    public static void TapSlime()
+    {
+        GameObject data = new GameObject("Data");
+        data.AddComponent<AudioSource>();
+        Date date = data.AddComponent<Date>();
+        date.God = 300;
+        date.Hurt = 25;
+        new GameObject("ButtonAudion").AddComponent<AudioSource>();
+        new GameObject("LostAudion").AddComponent<AudioSource>();
+
+        TData tdata = new GameObject("TData").AddComponent<TData>();
+        tdata.GodText = UiText("TGodText");
+        tdata.DefenseText = UiText("TDefenseText");
+        tdata.HurtText = UiText("THurtText");
+
+        Boss boss = new GameObject("Boss").AddComponent<Boss>();
+        boss.gameObject.AddComponent<AudioSource>();
+        boss.gameObject.AddComponent<Button>().enabled = false;
+        boss.enabled = false;
+        boss.TheBoss = boss.gameObject.AddComponent<Image>();
+        boss.spr = Blank(18);
+        boss.BossTransform = boss.OnMain = boss.transform;
+        boss.OnBoss = boss.gameObject;
+        boss.MinusBD = Host.Prefab("MinusBD");
+        boss.Onhurt = Host.Prefab("Onhurt");
+        boss.OnhurtT = Host.Prefab("OnhurtT");
+        boss.BeAttack = Host.Prefab("BeAttack");
+        boss.canup = Host.Prefab("canup");
+        boss.lost = Host.Prefab("lost");
+        boss.lost.AddComponent<Text>();
+        boss.BloodSlider = UiSlider("BloodSlider", 500);
+        boss.playerSlider = UiSlider("playerSlider", 100);
+        boss.BloodText = UiText("BloodText");
+        boss.Numb = UiText("Numb");
+        boss.HpText = UiText("HpText");
+        boss.BossExplain = UiText("BossExplain");
+        boss.TimeText = UiText("TimeText");
+        boss.QianghuaText = UiText("QianghuaText");
+        boss.QianghuaText.GetComponent<Text>().text = "Remember to strengthen!";
+        boss.AwatdText = UiText("AwatdText");
+        boss.AwatdText.AddComponent<TimeText>();
+        boss.touming = new GameObject("touming");
+        boss.Kaishibutton = new GameObject("Kaishibutton");
+        boss.buyb = new GameObject("buyb");
+        boss.shengshi = new GameObject("shengshi");
+        boss.xingxing = new GameObject("xingxing");
+        boss.xingxing.AddComponent<xingxing>().xx = 3;
+        boss.TheBossNum = new GameObject("TheBossNum");
+        boss.TheBossNum.AddComponent<StartHurt>();
+
+        boss.Bj = new GameObject("Bj");
+        boss.Bj.AddComponent<Image>();
+        theBJ bj = boss.Bj.AddComponent<theBJ>();
+        bj.BJspr = Blank(6);
+        bj.TBoss = new GameObject("TBoss");
+        bj.TBoss.AddComponent<TBoss>().enabled = false;
+    }
+
+    public static GameObject UiText(string name)
+    {
+        return new GameObject(name).AddComponent<Text>().gameObject;
+    }
+
+    public static GameObject UiSlider(string name, float full)
+    {
+        Slider slider = new GameObject(name).AddComponent<Slider>();
+        slider.maxValue = full;
+        slider.value = full;
+        return slider.gameObject;
+    }
+
+    public static Sprite[] Blank(int count)
+    {
+        return Enumerable.Range(0, count).Select(i => new Sprite()).ToArray();
+    }
+}
