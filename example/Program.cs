@@ -105,12 +105,12 @@ public static class Program
         bj.TBoss.AddComponent<TBoss>().enabled = false;
     }
 
-    public static GameObject UiText(string name)
+    static GameObject UiText(string name)
     {
         return new GameObject(name).AddComponent<Text>().gameObject;
     }
 
-    public static GameObject UiSlider(string name, float full)
+    static GameObject UiSlider(string name, float full)
     {
         Slider slider = new GameObject(name).AddComponent<Slider>();
         slider.maxValue = full;
