@@ -272,6 +272,7 @@ public class BBoss : MonoBehaviour{
 				// labels below are rewritten to match these values.
 				PlayerHurt.GetComponent<BPlayerHurt> ().DengJi = 0;
 				PlayerHurt.GetComponent<BPlayerHurt> ().hurt = doss;
+				PlayerHurt.GetComponent<BPlayerHurt> ().all = doss;
 				PlayerHurt.GetComponent<BPlayerHurt> ().ShuX = 20;
 				ShuXText.GetComponent<Text>().text = "E：100%";
 				ShuXButton.GetComponent<Button>().enabled = true;
@@ -288,6 +289,7 @@ public class BBoss : MonoBehaviour{
 				// Defense is derived from the new attack with integer division. For example, doss
 				// 1000 gives Fang 333.
 				PlayerFang.GetComponent<BPlayerFang>().Fang= doss / 3;
+				PlayerFang.GetComponent<BPlayerFang>().all = doss / 3;
 				PlayerFang.GetComponent<BPlayerFang>().FShuX=20;
 				FShuXText.GetComponent<Text>().text = "E：100%";
 				FShuXButton.GetComponent<Button>().enabled = true;

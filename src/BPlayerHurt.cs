@@ -13,7 +13,8 @@ public class BPlayerHurt : MonoBehaviour
     public GameObject AllMaxNum;
 
     /// <summary>
-    /// Base attack before any level factor. It is recomputed in Start from ZongNum*HurtI.
+    /// Base attack before any level factor. It is recomputed in Start from ZongNum*HurtI, and by
+    /// BBoss on a boss win.
     /// </summary>
     public int all;//启用前等级
 
@@ -203,6 +204,10 @@ public class BPlayerHurt : MonoBehaviour
             else if (DengJi == 7)
             {
                 hurt = all * 5;
+            }
+            else
+            {
+                hurt = all;
             }
             // An exclusive upper bound gives 0 to 18. Only 0 gives S, which is a 1 in 19 chance.
             ShuX = UnityEngine.Random.Range(0, 19);

@@ -208,6 +208,20 @@ public class BigBossTests : GameTest
         Assert.True(stats.BWindow.activeSelf);
         Assert.Equal(hurt, attack.hurt);
         Assert.Equal(hurt.ToString(), TextOf(attack.hurtText));
+
+        // A boss win sets the base to ZongNum 10 x HurtI 2 at level 0: rerolls grade it afresh,
+        // and the next level scales it.
+        attack.hurt = 20000;
+        defence.Fang = 1000;
+        for (int turn = 0; turn < 100 && boss.BossNumI == 0; turn++)
+            boss.AttackBoss();
+        attack.SXHurt();
+        attack.SXHurt();
+        Assert.Equal(20 * Grade(attack.ShuX) / 10, attack.hurt);
+        attack.UpHurt();
+        defence.UpHurt();
+        Assert.Equal(24 * Grade(attack.ShuX) / 10, attack.hurt);
+        Assert.Equal(20 / 3 * 15 / 10, defence.Fang);
     }
 
     static int Grade(int shuX)
