@@ -1,5 +1,6 @@
 // The start: plays the host's part through the stand-in engine. It sets up the language scene,
-// presses English, builds the explore boss fight for "TapSlime" and taps the boss until it falls.
+// presses English, builds the explore boss fight for "TapSlime" and, from the saved boss, taps until
+// it falls, spending gold at the barracks before each fight.
 using System;
 using System.Linq;
 using Mono.Data.Sqlite;
@@ -20,11 +21,16 @@ public static class Program
 
         Host.Frame(0.02f);
         Boss boss = GameObject.Find("Boss").GetComponent<Boss>();
+        Date data = GameObject.Find("Data").GetComponent<Date>();
+        Barrack barrack = data.Barrack.GetComponent<Barrack>();
+        int first = boss.NumberI;
         int taps = 0;
-        while (boss.NumberI == 1)
+        while (boss.NumberI == first)
         {
             if (!boss.enabled)
             {
+                while (data.God >= barrack.NeedGod)
+                    barrack.Up();
                 // The start button's click, as the scene wires it.
                 boss.enabled = true;
                 boss.GetComponent<Button>().enabled = true;
@@ -34,9 +40,8 @@ public static class Program
             taps++;
         }
 
-        Date data = GameObject.Find("Data").GetComponent<Date>();
-        Console.WriteLine("Taps: " + taps + ", lives: " + boss.xingxing.GetComponent<xingxing>().xx);
-        Console.WriteLine("Gold: " + data.God + ", diamonds: " + data.Diamond + ", boss: " + boss.NumberI);
+        Console.WriteLine("Taps: " + taps + ", lives: " + boss.xingxing.GetComponent<xingxing>().xx + ", attack: " + data.Hurt);
+        Console.WriteLine("Gold: " + data.God + ", diamonds: " + data.Diamond + ", boss: " + first + " -> " + boss.NumberI);
         DBHelper db = new DBHelper("URI=file:" + Application.persistentDataPath + "/Date.db");
         SqliteDataReader row = db.ExecuteQuery("SELECT * FROM TanXian");
         while (row.Read())
@@ -103,6 +108,35 @@ public static class Program
         bj.BJspr = Blank(6);
         bj.TBoss = new GameObject("TBoss");
         bj.TBoss.AddComponent<TBoss>().enabled = false;
+
+        Barrack barrack = new GameObject("Barrack").AddComponent<Barrack>();
+        barrack.NeedMoney = UiText("NeedMoney");
+        barrack.hurd = UiText("hurd");
+        barrack.canUp = Host.Prefab("canUp");
+        barrack.TheTransform = barrack.transform;
+        barrack.Barracki = 10;
+        barrack.NeedGod = 500;
+
+        date.Boss = boss.gameObject;
+        date.TBoss = bj.TBoss;
+        date.Barrack = barrack.gameObject;
+        date.Barn = Unopened<Barn>("Barn");
+        date.BloodSlider = Unopened<BloodSlider>("BloodSliderCB");
+        date.timeSlider = Unopened<timeSlider>("timeSlider");
+        date.CbGOD = Unopened<God>("CbGOD");
+        date.mui = Unopened<mui>("mui");
+        date.TheHonorss = Unopened<TheHonorss>("TheHonorss");
+    }
+
+    /// <summary>
+    /// A script on a screen that the start does not open: Date fills it, but it does not run.
+    /// </summary>
+    static GameObject Unopened<T>(string name) where T : MonoBehaviour, new()
+    {
+        GameObject obj = new GameObject(name);
+        obj.AddComponent<T>();
+        obj.SetActive(false);
+        return obj;
     }
 
     static GameObject UiText(string name)

@@ -1,9 +1,11 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Mono.Data.Sqlite;
 
 /// <summary>
 /// The "Data" object's gold, defence, attack and diamonds. A first run creates Date.db's tables with
-/// their starting rows; a later run loads the four values back from TanXian.
+/// their starting rows; a later run loads every saved value back, these four and those of the
+/// objects below, into the fields they are saved from. The scene starts Data first.
 /// </summary>
 public class Date : MonoBehaviour {
 
@@ -11,6 +13,16 @@ public class Date : MonoBehaviour {
 	public int Defense;
 	public int Hurt;
 	public int Diamond;
+
+	public GameObject Boss;
+	public GameObject Barrack;
+	public GameObject Barn;
+	public GameObject BloodSlider;
+	public GameObject timeSlider;
+	public GameObject CbGOD;
+	public GameObject TBoss;
+	public GameObject mui;
+	public GameObject TheHonorss;
 
 	void Start () {
 		string Path = Application.persistentDataPath + "/Date.db";
@@ -58,7 +70,7 @@ public class Date : MonoBehaviour {
 		else
 		{
 			SqliteDataReader ss = db.SelectWhere("TanXian",
-				new string[] { "God", "Defense", "Hurt", "Diamond" },
+				new string[] { "God", "Defense", "Hurt", "Diamond", "Awatd", "BossBloodMax", "BossNumI", "BossHurtSSS", "BossFangSSS", "BossXX", "HP", "MaxNumI" },
 				new string[] { "find" },
 				new string[] { "=" },
 				new string[] { "1" });
@@ -69,6 +81,72 @@ public class Date : MonoBehaviour {
 				Defense = ss.GetInt32(ss.GetOrdinal("Defense"));
 				Hurt = ss.GetInt32(ss.GetOrdinal("Hurt"));
 				Diamond = ss.GetInt32(ss.GetOrdinal("Diamond"));
+				Boss.GetComponent<Boss>().NumberI = ss.GetInt32(ss.GetOrdinal("BossNumI"));
+				Boss.GetComponent<Boss>().MaxNum = ss.GetInt32(ss.GetOrdinal("MaxNumI"));
+				Boss.GetComponent<Boss>().BossHurt = ss.GetInt32(ss.GetOrdinal("BossHurtSSS"));
+				Boss.GetComponent<Boss>().BossFang = ss.GetInt32(ss.GetOrdinal("BossFangSSS"));
+				// Both bars start full at their saved maximums.
+				Boss.GetComponent<Boss>().BloodSlider.GetComponent<Slider>().maxValue = ss.GetInt32(ss.GetOrdinal("BossBloodMax"));
+				Boss.GetComponent<Boss>().BloodSlider.GetComponent<Slider>().value = Boss.GetComponent<Boss>().BloodSlider.GetComponent<Slider>().maxValue;
+				Boss.GetComponent<Boss>().playerSlider.GetComponent<Slider>().maxValue = ss.GetInt32(ss.GetOrdinal("HP"));
+				Boss.GetComponent<Boss>().playerSlider.GetComponent<Slider>().value = Boss.GetComponent<Boss>().playerSlider.GetComponent<Slider>().maxValue;
+				Boss.GetComponent<Boss>().xingxing.GetComponent<xingxing>().xx = ss.GetInt32(ss.GetOrdinal("BossXX"));
+				Boss.GetComponent<Boss>().AwatdText.GetComponent<TimeText>().i = ss.GetInt32(ss.GetOrdinal("Awatd"));
+			}
+
+			SqliteDataReader sy = db.SelectWhere("YDAll",
+				new string[] { "Barrack", "BarrackNeed", "Barn", "BarnNeed" },
+				new string[] { "find" },
+				new string[] { "=" },
+				new string[] { "1" });
+
+			while (sy.Read())
+			{
+				Barrack.GetComponent<Barrack>().Barracki = sy.GetInt32(sy.GetOrdinal("Barrack"));
+				Barrack.GetComponent<Barrack>().NeedGod = sy.GetInt32(sy.GetOrdinal("BarrackNeed"));
+				Barn.GetComponent<Barn>().Barni = sy.GetInt32(sy.GetOrdinal("Barn"));
+				Barn.GetComponent<Barn>().NeedGod = sy.GetInt32(sy.GetOrdinal("BarnNeed"));
+			}
+
+			SqliteDataReader sg = db.SelectWhere("GC",
+				new string[] { "CBNumI", "MaxNumI", "CBtimeLostI", "GcGod" },
+				new string[] { "find" },
+				new string[] { "=" },
+				new string[] { "1" });
+
+			while (sg.Read())
+			{
+				BloodSlider.GetComponent<BloodSlider>().i = sg.GetInt32(sg.GetOrdinal("CBNumI"));
+				BloodSlider.GetComponent<BloodSlider>().MaxNum = sg.GetInt32(sg.GetOrdinal("MaxNumI"));
+				timeSlider.GetComponent<timeSlider>().timeLostI = sg.GetInt32(sg.GetOrdinal("CBtimeLostI"));
+				CbGOD.GetComponent<God>().CbGod = sg.GetInt32(sg.GetOrdinal("GcGod"));
+			}
+
+			SqliteDataReader st = db.SelectWhere("TZ",
+				new string[] { "TZMaxNum" },
+				new string[] { "find" },
+				new string[] { "=" },
+				new string[] { "1" });
+
+			while (st.Read())
+			{
+				TBoss.GetComponent<TBoss>().BossMaxNum = st.GetInt32(st.GetOrdinal("TZMaxNum"));
+			}
+
+			SqliteDataReader sc = db.SelectWhere("CJ",
+				new string[] { "Audio", "JBI", "TXI", "TZI", "GCI", "ZI" },
+				new string[] { "find" },
+				new string[] { "=" },
+				new string[] { "1" });
+
+			while (sc.Read())
+			{
+				mui.GetComponent<mui>().i = sc.GetInt32(sc.GetOrdinal("Audio"));
+				TheHonorss.GetComponent<TheHonorss>().JbI = sc.GetInt32(sc.GetOrdinal("JBI"));
+				TheHonorss.GetComponent<TheHonorss>().TxI = sc.GetInt32(sc.GetOrdinal("TXI"));
+				TheHonorss.GetComponent<TheHonorss>().TzI = sc.GetInt32(sc.GetOrdinal("TZI"));
+				TheHonorss.GetComponent<TheHonorss>().GcI = sc.GetInt32(sc.GetOrdinal("GCI"));
+				TheHonorss.GetComponent<TheHonorss>().ZongI = sc.GetInt32(sc.GetOrdinal("ZI"));
 			}
 		}
 		db.CloseSqlConnection();

@@ -34,13 +34,22 @@ public class ExploreTests : GameTest
         Assert.Equal(1, Saved("CJ", "JBI"));
 
         Barrack().Up();
+        DBHelper db = new DBHelper("URI=file:" + Application.persistentDataPath + "/Date.db");
+        db.UpdateInto("TanXian", new[] { "God", "Diamond", "BossNumI", "BossXX" }, new[] { "700", "9", "4", "2" }, "find", "1");
+        db.UpdateInto("TZ", new[] { "TZMaxNum" }, new[] { "12" }, "find", "1");
+        db.UpdateInto("CJ", new[] { "Audio" }, new[] { "1" }, "find", "1");
+        db.CloseSqlConnection();
 
         SceneManager.LoadScene("");
-        date = Data(god: 1, diamond: 1);
-        Assert.Equal(300, date.God);
-        Assert.Equal(10, date.Hurt);
-        Assert.Equal(0, date.Defense);
-        Assert.Equal(0, date.Diamond);
+        Program.TapSlime();
+        Host.Frame(0.02f);
+        date = GameObject.Find("Data").GetComponent<Date>();
+        Assert.Equal(new[] { 700, 10, 0, 9 }, new[] { date.God, date.Hurt, date.Defense, date.Diamond });
+        Assert.Equal(4, date.Boss.GetComponent<Boss>().NumberI);
+        Assert.Equal(2, date.Boss.GetComponent<Boss>().xingxing.GetComponent<xingxing>().xx);
+        Assert.Equal(550, date.Barrack.GetComponent<Barrack>().NeedGod);
+        Assert.Equal(12, date.TBoss.GetComponent<TBoss>().BossMaxNum);
+        Assert.Equal(1, date.mui.GetComponent<mui>().i);
     }
 
     [Fact]
