@@ -1,6 +1,7 @@
 // The start: plays the host's part through the stand-in engine. It sets up the language scene,
 // presses English, builds the explore boss fight for "TapSlime" and, from the saved boss, taps until
-// it falls, spending gold at the barracks before each fight.
+// it falls, spending gold at the barracks before each fight. When the last life goes, BossOut resets
+// the game on the same tap.
 using System;
 using System.Linq;
 using Mono.Data.Sqlite;
@@ -36,7 +37,9 @@ public static class Program
                 boss.GetComponent<Button>().enabled = true;
             }
             Host.Frame(0.02f);
+            // The boss button's click, as the scene wires it.
             boss.MinusBlood();
+            boss.GetComponent<BossOut>().IfXXzero();
             taps++;
         }
 
@@ -126,6 +129,25 @@ public static class Program
         date.CbGOD = Unopened<God>("CbGOD");
         date.mui = Unopened<mui>("mui");
         date.TheHonorss = Unopened<TheHonorss>("TheHonorss");
+
+        BossOut bossOut = boss.gameObject.AddComponent<BossOut>();
+        bossOut.xingxing = boss.xingxing;
+        bossOut.BossText = boss.BossExplain;
+        bossOut.shengshiText = boss.AwatdText;
+        bossOut.TheBoss = boss.gameObject;
+        bossOut.Boss = boss.TheBoss;
+        bossOut.BossSpr = boss.spr[0];
+        bossOut.BossBlood = boss.BloodSlider;
+        bossOut.BossBloodText = boss.BloodText;
+        bossOut.BossBloodNum = boss.Numb;
+        bossOut.HpBlood = boss.playerSlider;
+        bossOut.HpBloodText = boss.HpText;
+        bossOut.StartButton = boss.Kaishibutton;
+        bossOut.touming = boss.touming;
+        bossOut.Bj = boss.Bj;
+        bossOut.All = new[] { barrack.gameObject, date.Barn, Unopened<Weapon>("Weapon"), Unopened<Armor>("Armor"), Unopened<Train>("Train") };
+        bossOut.AllText = new[] { barrack.hurd, UiText("BarnText"), UiText("WeaponText"), UiText("ArmorText"), UiText("TrainText") };
+        bossOut.AllneedMoneyText = new[] { barrack.NeedMoney, UiText("BarnNeed"), UiText("WeaponNeed"), UiText("ArmorNeed"), UiText("TrainNeed") };
     }
 
     /// <summary>
