@@ -157,8 +157,10 @@ public class BBoss : MonoBehaviour{
 
 		} else {
 			// A full hit subtracts the boss defense only once. For example, hurt 1000 against
-			// BossFang 100 gives 900.
+			// BossFang 100 gives 900. A negative result is floored to 1, as in a blocked hit.
 			int noe = PlayerHurt.GetComponent<BPlayerHurt> ().hurt- BossFang;
+			if (noe < 0)
+				noe = 1;
 			BText.GetComponent<Text> ().text = "-"+noe;
 
 			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity)as GameObject;
@@ -190,9 +192,10 @@ public class BBoss : MonoBehaviour{
 			// The defeat check sits only inside the full-hit branch. It runs after any
 			// counterattack in the same turn.
 			if(BossHp.GetComponent<Slider>().value<=0){
-				// The index is raised first, so the table below loads the next boss, not the one
-				// just beaten. Branch 0 is never reached from here.
-				BossNumI++;
+				// The index is raised first, up to the last boss at 6, so the table below loads the
+				// next boss, or the last one again. Branch 0 is never reached from here.
+				if (BossNumI < 6)
+					BossNumI++;
 				if (BossNumI == 0) {
 					BossHpNameText.GetComponent<Text>().text="01：";
 					BossHp.GetComponent<Slider>().maxValue=17000;

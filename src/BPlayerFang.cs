@@ -123,32 +123,34 @@ public class BPlayerFang : MonoBehaviour
                 Fang = Fang * 11 / 10;
                 ShuXText.GetComponent<Text>().text = "D：110%";
             }
-            // The preview applies the next level's factor to the graded value shown now. Level 7
-            // shows dashes because the guard allows no further upgrade.
+            // The preview grades the next level's value by the same bands, g tenths, so the two
+            // level factors never compound. Level 7 shows dashes because the guard allows no
+            // further upgrade.
+            int g = FShuX == 0 ? 30 : FShuX <= 2 ? 20 : FShuX <= 6 ? 15 : FShuX <= 11 ? 13 : FShuX == 20 ? 10 : 11;
             if (FDengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 20 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
             }
             else if (FDengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 30 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 30 / 10 * g / 10);
             }
             else if (FDengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 37 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 37 / 10 * g / 10);
             }
             else if (FDengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 45 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 45 / 10 * g / 10);
 
             }
             else if (FDengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 55 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 55 / 10 * g / 10);
             }
             else if (FDengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 67 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 67 / 10 * g / 10);
             }
             else if (FDengJi == 7)
             {
@@ -255,29 +257,30 @@ public class BPlayerFang : MonoBehaviour
                 Fang = Fang * 11 / 10;
                 ShuXText.GetComponent<Text>().text = "D：110%";
             }
+            int g = FShuX == 0 ? 30 : FShuX <= 2 ? 20 : FShuX <= 6 ? 15 : FShuX <= 11 ? 13 : FShuX == 20 ? 10 : 11;
             if (FDengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 20 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
             }
             else if (FDengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 30 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 30 / 10 * g / 10);
             }
             else if (FDengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 37 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 37 / 10 * g / 10);
             }
             else if (FDengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 45 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 45 / 10 * g / 10);
             }
             else if (FDengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 55 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 55 / 10 * g / 10);
             }
             else if (FDengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 67 / 10);
+                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 67 / 10 * g / 10);
             }
             else if (FDengJi == 7)
             {
@@ -376,29 +379,30 @@ public class BPlayerFang : MonoBehaviour
             Fang = Fang * 11 / 10;
             ShuXText.GetComponent<Text>().text = "D：110%";
         }
+        int g = FShuX == 0 ? 30 : FShuX <= 2 ? 20 : FShuX <= 6 ? 15 : FShuX <= 11 ? 13 : FShuX == 20 ? 10 : 11;
         if (FDengJi == 1)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 20 / 10);
+            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
         }
         else if (FDengJi == 2)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 30 / 10);
+            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 30 / 10 * g / 10);
         }
         else if (FDengJi == 3)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 37 / 10);
+            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 37 / 10 * g / 10);
         }
         else if (FDengJi == 4)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 45 / 10);
+            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 45 / 10 * g / 10);
         }
         else if (FDengJi == 5)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 55 / 10);
+            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 55 / 10 * g / 10);
         }
         else if (FDengJi == 6)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 67 / 10);
+            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 67 / 10 * g / 10);
         }
         else if (FDengJi == 7)
         {

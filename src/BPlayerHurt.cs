@@ -119,32 +119,33 @@ public class BPlayerHurt : MonoBehaviour
                 ShuXText.GetComponent<Text>().text = "D：110%";
             }
 
-            // The preview shows the next level's factor applied to the graded value. Level 7 shows
-            // dashes.
+            // The preview grades the next level's value by the same bands, g tenths, so the two
+            // level factors never compound. Level 7 shows dashes.
+            int g = ShuX == 0 ? 30 : ShuX <= 2 ? 20 : ShuX <= 6 ? 15 : ShuX <= 11 ? 13 : ShuX == 20 ? 10 : 11;
             if (DengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text =""+"Next："+ (hurt *15/10);
+                DengJiText.GetComponent<Text>().text =""+"Next："+ (all * 15 / 10 * g / 10);
             }
             else if (DengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 19 / 10);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 19 / 10 * g / 10);
             }
             else if  (DengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 25 / 10);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 25 / 10 * g / 10);
             }
             else if (DengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 32 / 10);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 32 / 10 * g / 10);
 
             }
             else if (DengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 4);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 4 * g / 10);
             }
             else if (DengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 5);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 5 * g / 10);
             }
             else if (DengJi == 7)
             {
@@ -245,30 +246,31 @@ public class BPlayerHurt : MonoBehaviour
                 ShuXText.GetComponent<Text>().text = "D：110%";
             }
 
+            int g = ShuX == 0 ? 30 : ShuX <= 2 ? 20 : ShuX <= 6 ? 15 : ShuX <= 11 ? 13 : ShuX == 20 ? 10 : 11;
             if (DengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 15 / 10);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 15 / 10 * g / 10);
             }
             else if (DengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 19 / 10);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 19 / 10 * g / 10);
             }
             else if (DengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 25 / 10);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 25 / 10 * g / 10);
             }
             else if (DengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 32 / 10);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 32 / 10 * g / 10);
 
             }
             else if (DengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 4);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 4 * g / 10);
             }
             else if (DengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 5);
+                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 5 * g / 10);
             }
             else if (DengJi == 7)
             {
@@ -361,30 +363,31 @@ public class BPlayerHurt : MonoBehaviour
             ShuXText.GetComponent<Text>().text = "D：110%";
         }
 
+        int g = ShuX == 0 ? 30 : ShuX <= 2 ? 20 : ShuX <= 6 ? 15 : ShuX <= 11 ? 13 : ShuX == 20 ? 10 : 11;
         if (DengJi == 1)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 15 / 10);
+            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 15 / 10 * g / 10);
         }
         else if (DengJi == 2)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 19 / 10);
+            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 19 / 10 * g / 10);
         }
         else if (DengJi == 3)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 25 / 10);
+            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 25 / 10 * g / 10);
         }
         else if (DengJi == 4)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 32 / 10);
+            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 32 / 10 * g / 10);
 
         }
         else if (DengJi == 5)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 4);
+            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 4 * g / 10);
         }
         else if (DengJi == 6)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 5);
+            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 5 * g / 10);
         }
         else if (DengJi == 7 || DengJi == 8)
         {

@@ -150,6 +150,7 @@ public class BigBossDB : MonoBehaviour {
                 GJ.GetComponent<BPlayerHurt>().HurtI = sl.GetInt32(sl.GetOrdinal("GJI"));
             }
         }
+        db.CloseSqlConnection();
     }
 	
 	// Update is called once per frame

@@ -147,11 +147,11 @@ public class Boss : MonoBehaviour {
             // changing that label's wording changes this choice.
             if(QianghuaText.GetComponent<Text>().text== "Remember to strengthen!")
             {
-                lost.GetComponent<Text>().text = "You are lost";
+                thelost.GetComponent<Text>().text = "You are lost";
             }
             else
             {
-                lost.GetComponent<Text>().text = "战斗失败了";
+                thelost.GetComponent<Text>().text = "战斗失败了";
             }
             // A loss costs one life; BossOut.IfXXzero does the full reset when lives reach 0.
             xingxing.gameObject.GetComponent<xingxing>().xx--;

@@ -101,21 +101,22 @@ public class CloseW : MonoBehaviour
             Gongji.GetComponent<BPlayerHurt>().ShuXText.GetComponent<Text>().text = "D：110%";
         }
 
-        // The "Next" preview multiplies the already-finished hurt, which includes the quality
-        // multiplier, by the next grade's factor. It is not recomputed from a. Example: hurt 1900
-        // at DengJi 2 previews 1900*19/10 = 3610. DengJi 7 and 8 show no preview.
+        // The "Next" preview recomputes the next grade from a and applies the same quality
+        // multiplier, g tenths. Example: a = 1000 at DengJi 2 and quality 1 previews 1900. DengJi 7
+        // and 8 show no preview.
+        int g = Gongji.GetComponent<BPlayerHurt>().ShuX == 0 ? 30 : Gongji.GetComponent<BPlayerHurt>().ShuX <= 2 ? 20 : Gongji.GetComponent<BPlayerHurt>().ShuX <= 6 ? 15 : Gongji.GetComponent<BPlayerHurt>().ShuX <= 11 ? 13 : Gongji.GetComponent<BPlayerHurt>().ShuX == 20 ? 10 : 11;
         if (Gongji.GetComponent<BPlayerHurt>().DengJi == 1)
-            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (Gongji.GetComponent<BPlayerHurt>().hurt * 15 / 10);
+            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 15 / 10 * g / 10);
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 2)
-            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (Gongji.GetComponent<BPlayerHurt>().hurt * 19 / 10);
+            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 19 / 10 * g / 10);
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 3)
-            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (Gongji.GetComponent<BPlayerHurt>().hurt * 25 / 10);
+            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 25 / 10 * g / 10);
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 4)
-            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (Gongji.GetComponent<BPlayerHurt>().hurt * 32 / 10);
+            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 32 / 10 * g / 10);
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 5)
-            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (Gongji.GetComponent<BPlayerHurt>().hurt * 4);
+            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 4 * g / 10);
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 6)
-            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (Gongji.GetComponent<BPlayerHurt>().hurt * 5);
+            Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 5 * g / 10);
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 7 || Gongji.GetComponent<BPlayerHurt>().DengJi == 8)
             Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "-----";
         else
@@ -183,20 +184,21 @@ public class CloseW : MonoBehaviour
         }
 
 
-        // As with attack, the preview scales the finished Fang by the next grade's factor. Only
-        // FDengJi 7 shows no preview.
+        // As with attack, the preview recomputes the next grade from a with the quality multiplier.
+        // Only FDengJi 7 shows no preview.
+        g = Fangyu.GetComponent<BPlayerFang>().FShuX == 0 ? 30 : Fangyu.GetComponent<BPlayerFang>().FShuX <= 2 ? 20 : Fangyu.GetComponent<BPlayerFang>().FShuX <= 6 ? 15 : Fangyu.GetComponent<BPlayerFang>().FShuX <= 11 ? 13 : Fangyu.GetComponent<BPlayerFang>().FShuX == 20 ? 10 : 11;
         if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 1)
-            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (Fangyu.GetComponent<BPlayerFang>().Fang * 20 / 10);
+            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 20 / 10 * g / 10);
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 2)
-            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (Fangyu.GetComponent<BPlayerFang>().Fang * 30 / 10);
+            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 30 / 10 * g / 10);
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 3)
-            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (Fangyu.GetComponent<BPlayerFang>().Fang * 37 / 10);
+            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 37 / 10 * g / 10);
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 4)
-            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (Fangyu.GetComponent<BPlayerFang>().Fang * 45 / 10);
+            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 45 / 10 * g / 10);
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 5)
-            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (Fangyu.GetComponent<BPlayerFang>().Fang * 55 / 10);
+            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 55 / 10 * g / 10);
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 6)
-            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (Fangyu.GetComponent<BPlayerFang>().Fang * 67 / 10);
+            Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 67 / 10 * g / 10);
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 7)
             Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "-----";
         else

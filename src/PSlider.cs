@@ -17,10 +17,9 @@ public class PSlider : MonoBehaviour {
 	
 	void Update () {
 		LostTime -= Time.deltaTime;
-		// Truncation to int reaches 0 once fewer than 1 second remains, so the tick fires about
-		// every 2 seconds, not 3.
+		// The tick fires once the full 3 seconds have run out.
 		i=(int)LostTime;
-		if(i==0){
+		if(LostTime<=0){
 			i = 3;
 			LostTime = 3.0f;
 			// Slider clamps to maxValue, so regeneration cannot overfill the bar.

@@ -56,8 +56,8 @@ public class TBoss : MonoBehaviour {
 
 	void Update () {
 		LostTime -= Time.deltaTime;//扣血的倒计时
-		// As in PSlider, the int cast makes the attack land when under 1 second is left, about
-		// every 1 second after the reset to 2.
+		// The int cast makes the attack land when under 1 second is left, about every 1 second
+		// after the reset to 2.
 		i=(int)LostTime;
 
 		boomTime-= Time.deltaTime;

@@ -53,9 +53,18 @@ public class BigBossTests : GameTest
     public void TheBigBossSaveIsSeededOnAFirstRunAndLoadedOnTheNext()
     {
         BBoss boss = BigBoss();
-        boss.PlayerHurt.GetComponent<BPlayerHurt>().DengJiNeed = 99;
+        BPlayerHurt attack = boss.PlayerHurt.GetComponent<BPlayerHurt>();
+        BPlayerFang defence = boss.PlayerFang.GetComponent<BPlayerFang>();
+        attack.DengJiNeed = 99;
+        attack.DengJi = 3;
+        attack.ShuX = 5;
+        attack.HurtI = 5;
+        defence.FDengJi = 2;
+        defence.FShuX = 0;
+        defence.FangI = 2;
         Host.Frame(0.02f);
-        Assert.Equal(99, boss.PlayerHurt.GetComponent<BPlayerHurt>().DengJiNeed);
+        Assert.Equal(99, attack.DengJiNeed);
+        Assert.Equal(new[] { "Next：187", "Next：54" }, new[] { TextOf(attack.DengJiText), TextOf(defence.DengJiText) });
         Assert.Equal(new[] { 0, 10, 20, 20, 0, 10, 0, 1, 1 },
             new[] { "DJ", "DJneed", "SX", "FSX", "FDJ", "FDJneed", "BI", "FYI", "GJI" }.Select(c => Saved("BB", c)));
 
@@ -67,8 +76,8 @@ public class BigBossTests : GameTest
         SceneManager.LoadScene("");
         boss = BigBoss();
         Host.Frame(0.02f);
-        BPlayerHurt attack = boss.PlayerHurt.GetComponent<BPlayerHurt>();
-        BPlayerFang defence = boss.PlayerFang.GetComponent<BPlayerFang>();
+        attack = boss.PlayerHurt.GetComponent<BPlayerHurt>();
+        defence = boss.PlayerFang.GetComponent<BPlayerFang>();
         Assert.Equal(new[] { 3, 140, 5, 5 }, new[] { attack.DengJi, attack.DengJiNeed, attack.ShuX, attack.HurtI });
         Assert.Equal(new[] { 0, 2, 90, 2 }, new[] { defence.FShuX, defence.FDengJi, defence.FDengJiNeed, defence.FangI });
         Assert.Equal(4, boss.BossNumI);
@@ -168,6 +177,14 @@ public class BigBossTests : GameTest
             boss.AttackBoss();
         Assert.Equal(4, boss.BossNumI);
         Assert.Equal(27000, SliderOf(boss.PlayerHp).maxValue);
+
+        boss.BossNumI = 6;
+        boss.PlayerHurt.GetComponent<BPlayerHurt>().hurt = 1000000;
+        boss.StartButton.SetActive(false);
+        for (int turn = 0; turn < 100 && !boss.StartButton.activeSelf; turn++)
+            boss.AttackBoss();
+        Assert.Equal(6, Saved("BB", "BI"));
+        Assert.Equal("170000/170000", TextOf(boss.BossHpText));
     }
 
     [Fact]
@@ -186,6 +203,7 @@ public class BigBossTests : GameTest
         defence.UpHurt();
         Assert.Equal(new[] { 1, 45, 12 }, new[] { attack.DengJi, attack.DengJiNeed, attack.hurt });
         Assert.Equal(new[] { 1, 57, 4 }, new[] { defence.FDengJi, defence.FDengJiNeed, defence.Fang });
+        Assert.Equal(new[] { "Next：15", "Next：6" }, new[] { TextOf(attack.DengJiText), TextOf(defence.DengJiText) });
         Assert.Equal(180, data.Diamond);
         Assert.Equal(new[] { 1, 45, 1, 57 }, new[] { "DJ", "DJneed", "FDJ", "FDJneed" }.Select(c => Saved("BB", c)));
         Assert.Equal(180, Saved("TanXian", "Diamond"));
@@ -196,6 +214,8 @@ public class BigBossTests : GameTest
         Assert.Equal(12 * Grade(attack.ShuX) / 10, attack.hurt);
         Assert.Equal(4 * Grade(defence.FShuX) / 10, defence.Fang);
         Assert.Equal(new[] { attack.ShuX, defence.FShuX }, new[] { "SX", "FSX" }.Select(c => Saved("BB", c)));
+        string[] next = { "Next：" + 15 * Grade(attack.ShuX) / 10, "Next：" + 6 * Grade(defence.FShuX) / 10 };
+        Assert.Equal(next, new[] { TextOf(attack.DengJiText), TextOf(defence.DengJiText) });
 
         CloseW stats = Wire<CloseW>("CloseW");
         stats.AllMaxNum = attack.AllMaxNum;
@@ -208,6 +228,7 @@ public class BigBossTests : GameTest
         Assert.True(stats.BWindow.activeSelf);
         Assert.Equal(hurt, attack.hurt);
         Assert.Equal(hurt.ToString(), TextOf(attack.hurtText));
+        Assert.Equal(next, new[] { TextOf(attack.DengJiText), TextOf(defence.DengJiText) });
 
         // A boss win sets the base to ZongNum 10 x HurtI 2 at level 0: rerolls grade it afresh,
         // and the next level scales it.

@@ -372,6 +372,16 @@ public class ExploreTests : GameTest
         honors.TxNum.GetComponent<Boss>().MaxNum = 9;
         Host.Frame(0.02f);
         Assert.Equal(9 + 5 + 12, honors.ZongNum);
+
+        honors.TxI = honors.TzI = honors.GcI = 19;
+        honors.ZongI = 7;
+        honors.TxGet();
+        honors.TzGet();
+        honors.GcGet();
+        honors.ZongGet();
+        honors.OpenT();
+        Assert.Equal(new[] { 20, 20, 20, 8 }, new[] { "TXI", "TZI", "GCI", "ZI" }.Select(c => Saved("CJ", c)));
+        Assert.False(On(honors.TXButton) || On(honors.ZongButton));
     }
 
     [Fact]
