@@ -126,7 +126,7 @@ public class BPlayerFang : MonoBehaviour
             // The preview grades the next level's value by the same bands, g tenths, so the two
             // level factors never compound. Level 7 shows dashes because the guard allows no
             // further upgrade.
-            int g = FShuX == 0 ? 30 : FShuX <= 2 ? 20 : FShuX <= 6 ? 15 : FShuX <= 11 ? 13 : FShuX == 20 ? 10 : 11;
+            int g = BPlayerHurt.Grade(FShuX);
             if (FDengJi == 1)
             {
                 DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
@@ -257,7 +257,7 @@ public class BPlayerFang : MonoBehaviour
                 Fang = Fang * 11 / 10;
                 ShuXText.GetComponent<Text>().text = "D：110%";
             }
-            int g = FShuX == 0 ? 30 : FShuX <= 2 ? 20 : FShuX <= 6 ? 15 : FShuX <= 11 ? 13 : FShuX == 20 ? 10 : 11;
+            int g = BPlayerHurt.Grade(FShuX);
             if (FDengJi == 1)
             {
                 DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
@@ -379,7 +379,7 @@ public class BPlayerFang : MonoBehaviour
             Fang = Fang * 11 / 10;
             ShuXText.GetComponent<Text>().text = "D：110%";
         }
-        int g = FShuX == 0 ? 30 : FShuX <= 2 ? 20 : FShuX <= 6 ? 15 : FShuX <= 11 ? 13 : FShuX == 20 ? 10 : 11;
+        int g = BPlayerHurt.Grade(FShuX);
         if (FDengJi == 1)
         {
             DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);

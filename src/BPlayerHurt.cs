@@ -121,7 +121,7 @@ public class BPlayerHurt : MonoBehaviour
 
             // The preview grades the next level's value by the same bands, g tenths, so the two
             // level factors never compound. Level 7 shows dashes.
-            int g = ShuX == 0 ? 30 : ShuX <= 2 ? 20 : ShuX <= 6 ? 15 : ShuX <= 11 ? 13 : ShuX == 20 ? 10 : 11;
+            int g = Grade(ShuX);
             if (DengJi == 1)
             {
                 DengJiText.GetComponent<Text>().text =""+"Next："+ (all * 15 / 10 * g / 10);
@@ -246,7 +246,7 @@ public class BPlayerHurt : MonoBehaviour
                 ShuXText.GetComponent<Text>().text = "D：110%";
             }
 
-            int g = ShuX == 0 ? 30 : ShuX <= 2 ? 20 : ShuX <= 6 ? 15 : ShuX <= 11 ? 13 : ShuX == 20 ? 10 : 11;
+            int g = Grade(ShuX);
             if (DengJi == 1)
             {
                 DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 15 / 10 * g / 10);
@@ -363,7 +363,7 @@ public class BPlayerHurt : MonoBehaviour
             ShuXText.GetComponent<Text>().text = "D：110%";
         }
 
-        int g = ShuX == 0 ? 30 : ShuX <= 2 ? 20 : ShuX <= 6 ? 15 : ShuX <= 11 ? 13 : ShuX == 20 ? 10 : 11;
+        int g = Grade(ShuX);
         if (DengJi == 1)
         {
             DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 15 / 10 * g / 10);
@@ -400,6 +400,14 @@ public class BPlayerHurt : MonoBehaviour
         DengJiNumText.GetComponent<Text>().text = DengJi.ToString();
         DengJiNeedText.GetComponent<Text>().text = DengJiNeed.ToString();
         hurtText.GetComponent<Text>().text = hurt.ToString();
+    }
+
+    /// <summary>
+    /// The grade's multiplier in tenths, by the bands the grade ladders use, for the previews.
+    /// </summary>
+    public static int Grade(int shuX)
+    {
+        return shuX == 0 ? 30 : shuX <= 2 ? 20 : shuX <= 6 ? 15 : shuX <= 11 ? 13 : shuX == 20 ? 10 : 11;
     }
 
     // Update is called once per frame

@@ -104,7 +104,7 @@ public class CloseW : MonoBehaviour
         // The "Next" preview recomputes the next grade from a and applies the same quality
         // multiplier, g tenths. Example: a = 1000 at DengJi 2 and quality 1 previews 1900. DengJi 7
         // and 8 show no preview.
-        int g = Gongji.GetComponent<BPlayerHurt>().ShuX == 0 ? 30 : Gongji.GetComponent<BPlayerHurt>().ShuX <= 2 ? 20 : Gongji.GetComponent<BPlayerHurt>().ShuX <= 6 ? 15 : Gongji.GetComponent<BPlayerHurt>().ShuX <= 11 ? 13 : Gongji.GetComponent<BPlayerHurt>().ShuX == 20 ? 10 : 11;
+        int g = BPlayerHurt.Grade(Gongji.GetComponent<BPlayerHurt>().ShuX);
         if (Gongji.GetComponent<BPlayerHurt>().DengJi == 1)
             Gongji.GetComponent<BPlayerHurt>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 15 / 10 * g / 10);
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 2)
@@ -186,7 +186,7 @@ public class CloseW : MonoBehaviour
 
         // As with attack, the preview recomputes the next grade from a with the quality multiplier.
         // Only FDengJi 7 shows no preview.
-        g = Fangyu.GetComponent<BPlayerFang>().FShuX == 0 ? 30 : Fangyu.GetComponent<BPlayerFang>().FShuX <= 2 ? 20 : Fangyu.GetComponent<BPlayerFang>().FShuX <= 6 ? 15 : Fangyu.GetComponent<BPlayerFang>().FShuX <= 11 ? 13 : Fangyu.GetComponent<BPlayerFang>().FShuX == 20 ? 10 : 11;
+        g = BPlayerHurt.Grade(Fangyu.GetComponent<BPlayerFang>().FShuX);
         if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 1)
             Fangyu.GetComponent<BPlayerFang>().DengJiText.GetComponent<Text>().text = "Next：" + (a * 20 / 10 * g / 10);
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 2)
