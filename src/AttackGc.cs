@@ -37,42 +37,42 @@ public class AttackGc : MonoBehaviour
         {
             AudioSource au = GameObject.Find("ButtonAudion").gameObject.GetComponent<AudioSource>();
             au.PlayOneShot(au.clip);
-            // Random.Range with int bounds excludes the upper bound, so num is 0 to 6; each branch
-            // spawns at Where[num] and all seven behave the same.
-            int num = UnityEngine.Random.Range(0, 7);
-            if (num == 0)
+            // Random.Range with int bounds excludes the upper bound, so point is 0 to 6; each branch
+            // spawns at Where[point] and all seven behave the same.
+            int point = UnityEngine.Random.Range(0, 7);
+            if (point == 0)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
-            else if (num == 1)
+            else if (point == 1)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
-            else if (num == 2)
+            else if (point == 2)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
-            else if (num == 3)
+            else if (point == 3)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
-            else if (num == 4)
+            else if (point == 4)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
-            else if (num == 5)
+            else if (point == 5)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
-            else if (num == 6)
+            else if (point == 6)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[num].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             // Cost is only taken after a soldier is spawned, and never when funds are short.

@@ -141,15 +141,15 @@ public class BBoss : MonoBehaviour{
 		} else if (i == 1 || i == 2) {
 			// A blocked hit subtracts three times the boss defense. For example, hurt 1000 against
 			// BossFang 100 gives 1000 - 300 = 700.
-			int doe = PlayerHurt.GetComponent<BPlayerHurt> ().hurt - BossFang * 3;
+			int blockedHurt = PlayerHurt.GetComponent<BPlayerHurt> ().hurt - BossFang * 3;
 			// A negative result is floored to 1 damage. A result of exactly 0 takes the else
 			// branch, shows "defense-0" and removes nothing.
-			if (doe < 0) {
+			if (blockedHurt < 0) {
 				BText.GetComponent<Text> ().text = "defense-1";
 				BossHp.GetComponent<Slider> ().value -= 1;
 			} else {
-				BText.GetComponent<Text> ().text = "defense-" + doe;
-				BossHp.GetComponent<Slider> ().value -=doe;
+				BText.GetComponent<Text> ().text = "defense-" + blockedHurt;
+				BossHp.GetComponent<Slider> ().value -=blockedHurt;
 			}
 			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity)as GameObject;
 			BtextN.transform.parent = BossTransform.transform;
@@ -158,21 +158,21 @@ public class BBoss : MonoBehaviour{
 		} else {
 			// A full hit subtracts the boss defense only once. For example, hurt 1000 against
 			// BossFang 100 gives 900. A negative result is floored to 1, as in a blocked hit.
-			int noe = PlayerHurt.GetComponent<BPlayerHurt> ().hurt- BossFang;
-			if (noe < 0)
-				noe = 1;
-			BText.GetComponent<Text> ().text = "-"+noe;
+			int fullHurt = PlayerHurt.GetComponent<BPlayerHurt> ().hurt- BossFang;
+			if (fullHurt < 0)
+				fullHurt = 1;
+			BText.GetComponent<Text> ().text = "-"+fullHurt;
 
 			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity)as GameObject;
 			BtextN.transform.parent = BossTransform.transform;
 
-			BossHp.GetComponent<Slider> ().value -= noe;
+			BossHp.GetComponent<Slider> ().value -= fullHurt;
 			BossHpText.GetComponent<Text> ().text =BossHp.GetComponent<Slider> ().value.ToString () + "/" + BossHp.GetComponent<Slider> ().maxValue.ToString ();
 
 			// Range(0,5) gives 0..4, so the boss strikes back on 1 in 5 full hits. That makes 1 in
 			// 10 of all attacks.
-			int noo=UnityEngine.Random.Range (0,5);
-			if (noo == 0) {
+			int counter=UnityEngine.Random.Range (0,5);
+			if (counter == 0) {
 				// Counter damage is the boss attack minus the player defense. For example,
 				// BossHurt 1000 against Fang 300 gives 700.
 				BText.GetComponent<Text> ().text = "-" + (BossHurt-PlayerFang.GetComponent<BPlayerFang> ().Fang);
@@ -270,12 +270,12 @@ public class BBoss : MonoBehaviour{
 				// The new attack is ZongNum times the number of bosses beaten so far. HurtI is
 				// raised first, so beating the first boss multiplies ZongNum by at least the
 				// increased count.
-				var doss =AllMaxNum.GetComponent<TheHonorss>().ZongNum * PlayerHurt.GetComponent<BPlayerHurt> ().HurtI;
+				var newHurt =AllMaxNum.GetComponent<TheHonorss>().ZongNum * PlayerHurt.GetComponent<BPlayerHurt> ().HurtI;
 				// Upgrade progress restarts from level 0, with 10 needed and ShuX at 20. The
 				// labels below are rewritten to match these values.
 				PlayerHurt.GetComponent<BPlayerHurt> ().DengJi = 0;
-				PlayerHurt.GetComponent<BPlayerHurt> ().hurt = doss;
-				PlayerHurt.GetComponent<BPlayerHurt> ().all = doss;
+				PlayerHurt.GetComponent<BPlayerHurt> ().hurt = newHurt;
+				PlayerHurt.GetComponent<BPlayerHurt> ().all = newHurt;
 				PlayerHurt.GetComponent<BPlayerHurt> ().ShuX = 20;
 				ShuXText.GetComponent<Text>().text = "E：100%";
 				ShuXButton.GetComponent<Button>().enabled = true;
@@ -286,13 +286,13 @@ public class BBoss : MonoBehaviour{
 				DengJiNumText.GetComponent<Text>().text = "0";
 				PlayerHurt.GetComponent<BPlayerHurt> ().DengJiNeed = 10;
 				DengJiNeedText.GetComponent<Text>().text = "10";
-				hurtText.GetComponent<Text>().text = doss.ToString();
+				hurtText.GetComponent<Text>().text = newHurt.ToString();
 
 				PlayerFang.GetComponent<BPlayerFang> ().FangI++;
-				// Defense is derived from the new attack with integer division. For example, doss
+				// Defense is derived from the new attack with integer division. For example, newHurt
 				// 1000 gives Fang 333.
-				PlayerFang.GetComponent<BPlayerFang>().Fang= doss / 3;
-				PlayerFang.GetComponent<BPlayerFang>().all = doss / 3;
+				PlayerFang.GetComponent<BPlayerFang>().Fang= newHurt / 3;
+				PlayerFang.GetComponent<BPlayerFang>().all = newHurt / 3;
 				PlayerFang.GetComponent<BPlayerFang>().FShuX=20;
 				FShuXText.GetComponent<Text>().text = "E：100%";
 				FShuXButton.GetComponent<Button>().enabled = true;

@@ -29,13 +29,13 @@ public class CBgongjiSlider : MonoBehaviour
         // skip it.
         if (GetComponent<Slider>().value == 0)
         {
-            int num = Random.Range(0, 2);
+            int kind = Random.Range(0, 2);
             // gongji needs at least six points and CBgongji two prefabs.
-            int num2 = UnityEngine.Random.Range(0, 6);
+            int point = UnityEngine.Random.Range(0, 6);
 
 
-            var SoldierOBJ = Instantiate(CBgongji[num], gongji[num2].position, Quaternion.identity) as GameObject;
-            SoldierOBJ.transform.parent = CB.transform;
+            var theGongji = Instantiate(CBgongji[kind], gongji[point].position, Quaternion.identity) as GameObject;
+            theGongji.transform.parent = CB.transform;
             GetComponent<Slider>().value = 100;
 
         }

@@ -56,8 +56,8 @@ public class Skill : MonoBehaviour
         else
         {
             // When short of coins, a notice is spawned under TheTransform instead.
-            var SoldierOBJ = Instantiate(noGod, TheTransform.position, Quaternion.identity) as GameObject;
-            SoldierOBJ.transform.parent = TheTransform.transform;
+            var theCant = Instantiate(noGod, TheTransform.position, Quaternion.identity) as GameObject;
+            theCant.transform.parent = TheTransform.transform;
         }
     }
 }

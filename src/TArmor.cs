@@ -55,11 +55,11 @@ public class TArmor : MonoBehaviour {
 			hurtText.GetComponent<Text>().text=Allhurt.ToString();
 			NeedGodText.GetComponent<Text>().text=AllNeedGod.ToString();
 			AllIText.GetComponent<Text>().text=AllI.ToString();
-			 GameObject ttr=Instantiate(canUp,TheTransform.position,Quaternion.identity)as GameObject;
-			 ttr.transform.parent=TheTransform.transform;
+			 GameObject theUp=Instantiate(canUp,TheTransform.position,Quaternion.identity)as GameObject;
+			 theUp.transform.parent=TheTransform.transform;
 		}else{
-			 GameObject ttr=Instantiate(noGod,TheTransform.position,Quaternion.identity)as GameObject;
-			 ttr.transform.parent=TheTransform.transform;
+			 GameObject on=Instantiate(noGod,TheTransform.position,Quaternion.identity)as GameObject;
+			 on.transform.parent=TheTransform.transform;
 			
 		}
 	}

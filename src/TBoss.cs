@@ -165,8 +165,8 @@ public class TBoss : MonoBehaviour {
 		AudioSource audio = this.gameObject.GetComponent<AudioSource>();
 		audio.PlayOneShot(audio.clip);
 
-		int hq = Random.Range(0,2);
-		if(hq<1){
+		int side = Random.Range(0,2);
+		if(side<1){
 			GameObject on = Instantiate(OnhurtLeft,TBossTransform.position,Quaternion.identity) as GameObject;
 			on.transform.parent =TBossTransform;
 		}else{

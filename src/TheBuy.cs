@@ -55,13 +55,13 @@ public class TheBuy : MonoBehaviour {
 			
 			}
 			tangxianjb.GetComponent<Date>().Diamond=tangxianjb.GetComponent<Date>().Diamond-20;
-			string[] dd=new string[1]{"0"};
-		 dd[0]=GameObject.Find("Data").GetComponent<Date>().God.ToString();
-		 DB.UpdateInto("TanXian",new string[1]{"God"},dd,"find","1");
+			string[] god=new string[1]{"0"};
+		 god[0]=GameObject.Find("Data").GetComponent<Date>().God.ToString();
+		 DB.UpdateInto("TanXian",new string[1]{"God"},god,"find","1");
 			
-		string[] oo=new string[1]{"0"};
-		 oo[0]=GameObject.Find("Data").GetComponent<Date>().Diamond.ToString();
-		 DB.UpdateInto("TanXian",new string[1]{"Diamond"},oo,"find","1");
+		string[] diamond=new string[1]{"0"};
+		 diamond[0]=GameObject.Find("Data").GetComponent<Date>().Diamond.ToString();
+		 DB.UpdateInto("TanXian",new string[1]{"Diamond"},diamond,"find","1");
 		 DB.CloseSqlConnection ();
 		}else{
 			
@@ -85,16 +85,16 @@ public class TheBuy : MonoBehaviour {
 			// Siege coins are a flat 1000 and are saved to the GC table rather than TanXian.
 			gongchengjb.GetComponent<God>().CbGod=gongchengjb.GetComponent<God>().CbGod+1000;
 			tangxianjb.GetComponent<Date>().Diamond=tangxianjb.GetComponent<Date>().Diamond-20;
-			string[] dd=new string[1]{"0"};
-		 dd[0]=GameObject.Find("Data").GetComponent<Date>().Diamond.ToString();
+			string[] diamond=new string[1]{"0"};
+		 diamond[0]=GameObject.Find("Data").GetComponent<Date>().Diamond.ToString();
 		
-		 DB.UpdateInto("TanXian",new string[1]{"Diamond"},dd,"find","1");
+		 DB.UpdateInto("TanXian",new string[1]{"Diamond"},diamond,"find","1");
 			
-		string[] oo=new string[1]{"0"};
+		string[] gcGod=new string[1]{"0"};
 		
-		 oo[0]=GameObject.Find("CbGOD").GetComponent<God>().CbGod.ToString();
+		 gcGod[0]=GameObject.Find("CbGOD").GetComponent<God>().CbGod.ToString();
 		
-		 DB.UpdateInto("GC",new string[1]{"GcGod"},oo,"find","1");
+		 DB.UpdateInto("GC",new string[1]{"GcGod"},gcGod,"find","1");
 		 DB.CloseSqlConnection ();
 		}else{
 			
@@ -120,16 +120,16 @@ public void buyXinxin(){
 			
 			xinxin.GetComponent<xingxing>().xx=xinxin.GetComponent<xingxing>().xx+1;
 			tangxianjb.GetComponent<Date>().Diamond=tangxianjb.GetComponent<Date>().Diamond-20;
-			string[] dd=new string[1]{"0"};
-		 dd[0]=GameObject.Find("Data").GetComponent<Date>().Diamond.ToString();
+			string[] diamond=new string[1]{"0"};
+		 diamond[0]=GameObject.Find("Data").GetComponent<Date>().Diamond.ToString();
 		
-		 DB.UpdateInto("TanXian",new string[1]{"Diamond"},dd,"find","1");
+		 DB.UpdateInto("TanXian",new string[1]{"Diamond"},diamond,"find","1");
 			
-		string[] oo=new string[1]{"0"};
+		string[] stars=new string[1]{"0"};
 		
-		 oo[0]=xinxin.gameObject.GetComponent<xingxing>().xx.ToString();
+		 stars[0]=xinxin.gameObject.GetComponent<xingxing>().xx.ToString();
 		
-		 DB.UpdateInto("TanXian",new string[1]{"BossXX"},oo,"find","1");
+		 DB.UpdateInto("TanXian",new string[1]{"BossXX"},stars,"find","1");
 		 DB.CloseSqlConnection ();
 		}else if(tangxianjb.GetComponent<Date>().Diamond<20){
 			

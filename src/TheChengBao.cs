@@ -43,13 +43,13 @@ public class TheChengBao : MonoBehaviour
 
         // attHere needs at least four points and Godinhere at least nine, since the upper bounds
         // are excluded.
-        int num = Random.Range(0, 4);
-        var SoldierOBJ = Instantiate(att, attHere[num].position, Quaternion.identity) as GameObject;
-        SoldierOBJ.transform.parent = OnAtt.transform;
+        int attPoint = Random.Range(0, 4);
+        var theAtt = Instantiate(att, attHere[attPoint].position, Quaternion.identity) as GameObject;
+        theAtt.transform.parent = OnAtt.transform;
 
-        int num2 = Random.Range(0, 9);
-        var SoldierOBJ2 = Instantiate(God, Godinhere[num2].position, Quaternion.identity) as GameObject;
-        SoldierOBJ2.transform.parent = OnGod.transform;
+        int godPoint = Random.Range(0, 9);
+        var theGod = Instantiate(God, Godinhere[godPoint].position, Quaternion.identity) as GameObject;
+        theGod.transform.parent = OnGod.transform;
     }
 
 }
