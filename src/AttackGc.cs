@@ -39,40 +39,40 @@ public class AttackGc : MonoBehaviour
             au.PlayOneShot(au.clip);
             // Random.Range with int bounds excludes the upper bound, so point is 0 to 6; each branch
             // spawns at Where[point] and all seven behave the same.
-            int point = UnityEngine.Random.Range(0, 7);
+            int point = Random.Range(0, 7);
             if (point == 0)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity);
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             else if (point == 1)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity);
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             else if (point == 2)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity);
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             else if (point == 3)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity);
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             else if (point == 4)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity);
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             else if (point == 5)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity);
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             else if (point == 6)
             {
-                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity) as GameObject;
+                var SoldierOBJ = Instantiate(Soldier, Where[point].position, Quaternion.identity);
                 SoldierOBJ.transform.parent = OnSoldier.transform;
             }
             // Cost is only taken after a soldier is spawned, and never when funds are short.

@@ -133,7 +133,7 @@ public class BBoss : MonoBehaviour{
 			BText.GetComponent<Text> ().text = "Miss";
 			// BText works as a template. Its text is set first so the instantiated copy shows this
 			// turn's number. Parenting the copy under the boss keeps the popup at the boss.
-			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity)as GameObject;
+			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity);
 			BtextN.transform.parent = BossTransform.transform;
 
 			BossHpText.GetComponent<Text> ().text =BossHp.GetComponent<Slider> ().value.ToString () + "/" + BossHp.GetComponent<Slider> ().maxValue.ToString ();
@@ -151,7 +151,7 @@ public class BBoss : MonoBehaviour{
 				BText.GetComponent<Text> ().text = "defense-" + blockedHurt;
 				BossHp.GetComponent<Slider> ().value -=blockedHurt;
 			}
-			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity)as GameObject;
+			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity);
 			BtextN.transform.parent = BossTransform.transform;
 			BossHpText.GetComponent<Text> ().text =BossHp.GetComponent<Slider> ().value.ToString () + "/" + BossHp.GetComponent<Slider> ().maxValue.ToString ();
 
@@ -163,7 +163,7 @@ public class BBoss : MonoBehaviour{
 				fullHurt = 1;
 			BText.GetComponent<Text> ().text = "-"+fullHurt;
 
-			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity)as GameObject;
+			GameObject BtextN= Instantiate (BText, BossTransform.position, Quaternion.identity);
 			BtextN.transform.parent = BossTransform.transform;
 
 			BossHp.GetComponent<Slider> ().value -= fullHurt;
@@ -177,7 +177,7 @@ public class BBoss : MonoBehaviour{
 				// BossHurt 1000 against Fang 300 gives 700.
 				BText.GetComponent<Text> ().text = "-" + (BossHurt-PlayerFang.GetComponent<BPlayerFang> ().Fang);
 				PlayerHp.GetComponent<Slider> ().value -= BossHurt-PlayerFang.GetComponent<BPlayerFang> ().Fang;
-				GameObject BtextN1 = Instantiate (BText, PlayerTransform.position, Quaternion.identity)as GameObject;
+				GameObject BtextN1 = Instantiate (BText, PlayerTransform.position, Quaternion.identity);
 				BtextN1.transform.parent = PlayerTransform.transform;
 
 				PlayerHpText.GetComponent<Text> ().text = PlayerHp.GetComponent<Slider> ().value.ToString () + "/" + PlayerHp.GetComponent<Slider> ().maxValue.ToString ();

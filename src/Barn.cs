@@ -38,7 +38,7 @@ public class Barn : MonoBehaviour {
             GameObject.Find("Data").GetComponent<Date>().God -= NeedGod;
             // Each upgrade costs 100 more: 300, 400, 500 and so on.
             NeedGod += 100;
-            GameObject theBarn = Instantiate(canUp, TheTransform.position, Quaternion.identity) as GameObject;
+            GameObject theBarn = Instantiate(canUp, TheTransform.position, Quaternion.identity);
             theBarn.transform.parent = TheTransform.transform;
             NeedMoney.GetComponent<Text>().text = NeedGod.ToString();
             // Raising the maximum also refills current HP to the new maximum, so an upgrade heals
@@ -74,7 +74,7 @@ public class Barn : MonoBehaviour {
         else
         {
             // Not enough gold: spawns the noGod prefab under TheTransform, with no other change.
-            GameObject theCant = Instantiate(noGod, TheTransform.position, Quaternion.identity) as GameObject;
+            GameObject theCant = Instantiate(noGod, TheTransform.position, Quaternion.identity);
             theCant.transform.parent = TheTransform.transform;
         }
 

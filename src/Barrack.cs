@@ -34,7 +34,7 @@ public class Barrack : MonoBehaviour {
             GameObject.Find("Data").GetComponent<Date>().God -= NeedGod;
             // Each upgrade costs 50 more than the last.
             NeedGod += 50;
-            GameObject theBarracki = Instantiate(canUp, TheTransform.position, Quaternion.identity) as GameObject;
+            GameObject theBarracki = Instantiate(canUp, TheTransform.position, Quaternion.identity);
             theBarracki.transform.parent = TheTransform.transform;
             NeedMoney.GetComponent<Text>().text = NeedGod.ToString();
             // Adds the current gain to Hurt, then raises the gain by 2: 10 gives 10, then 12, then
@@ -66,7 +66,7 @@ public class Barrack : MonoBehaviour {
         else
         {
             // Not enough gold: spawns noGod feedback with no purchase.
-            GameObject theCant = Instantiate(noGod, TheTransform.position, Quaternion.identity) as GameObject;
+            GameObject theCant = Instantiate(noGod, TheTransform.position, Quaternion.identity);
             theCant.transform.parent = TheTransform.transform;
         }
     }

@@ -128,7 +128,7 @@ public class BoomN : MonoBehaviour
             // this script. Disabling stops Update, so the countdown and setup run only once per
             // enable.
             BStart.SetActive(true);
-            AttackTheBoss.GetComponent<UnityEngine.UI.Button>().enabled = false;
+            AttackTheBoss.GetComponent<Button>().enabled = false;
             gameObject.GetComponent<BoomN>().enabled = false;
         }
     }

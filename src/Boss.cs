@@ -72,7 +72,7 @@ public class Boss : MonoBehaviour {
             playerSlider.GetComponent<Slider>().value -= playerSlider.GetComponent<Slider>().value - 1;
             HpText.GetComponent<Text>().text = ((int)playerSlider.GetComponent<Slider>().value).ToString() + "/" + ((int)playerSlider.GetComponent<Slider>().maxValue).ToString();
 
-            GameObject theBh = Instantiate(BeAttack, OnMain.position, Quaternion.identity) as GameObject;
+            GameObject theBh = Instantiate(BeAttack, OnMain.position, Quaternion.identity);
             theBh.transform.parent = OnMain.transform;
         }
     }
@@ -89,16 +89,16 @@ public class Boss : MonoBehaviour {
 
         if (r < 1)
         {
-            GameObject theHH = Instantiate(Onhurt, BossTransform.position, Quaternion.identity) as GameObject;
+            GameObject theHH = Instantiate(Onhurt, BossTransform.position, Quaternion.identity);
             theHH.transform.parent = OnBoss.transform;
         }
         else
         {
-            GameObject theH2H = Instantiate(OnhurtT, BossTransform.position, Quaternion.identity) as GameObject;
+            GameObject theH2H = Instantiate(OnhurtT, BossTransform.position, Quaternion.identity);
             theH2H.transform.parent = OnBoss.transform;
         }
 
-        GameObject theBD = Instantiate(MinusBD, BossTransform.position, Quaternion.identity) as GameObject;
+        GameObject theBD = Instantiate(MinusBD, BossTransform.position, Quaternion.identity);
         theBD.transform.parent = OnBoss.transform;
         // Damage is attack minus boss defence with no floor; if defence is higher, the result is
         // negative and the tap heals the boss.
@@ -115,7 +115,7 @@ public class Boss : MonoBehaviour {
             // Player damage is boss attack minus Defense, also unfloored; Defense above BossHurt
             // heals the player.
             playerSlider.GetComponent<Slider>().value -= (BossHurt - GameObject.Find("Data").GetComponent<Date>().Defense);
-            GameObject theBh = Instantiate(BeAttack, OnMain.position, Quaternion.identity) as GameObject;
+            GameObject theBh = Instantiate(BeAttack, OnMain.position, Quaternion.identity);
             theBh.transform.parent = OnMain.transform;
             HpText.GetComponent<Text>().text = ((int)playerSlider.GetComponent<Slider>().value).ToString() + "/" + ((int)playerSlider.GetComponent<Slider>().maxValue).ToString();
         }
@@ -141,7 +141,7 @@ public class Boss : MonoBehaviour {
             touming.SetActive(false);
             BloodSlider.GetComponent<Slider>().value = BloodSlider.GetComponent<Slider>().maxValue;
             BloodText.GetComponent<Text>().text = BloodSlider.GetComponent<Slider>().value.ToString() + "/" + BloodSlider.GetComponent<Slider>().maxValue.ToString();
-            GameObject thelost = Instantiate(lost, BossTransform.position, Quaternion.identity) as GameObject;
+            GameObject thelost = Instantiate(lost, BossTransform.position, Quaternion.identity);
             thelost.transform.parent = BossTransform.transform;
             // Chooses the loss message language by comparing another label to its English text;
             // changing that label's wording changes this choice.
@@ -360,7 +360,7 @@ public class Boss : MonoBehaviour {
             buyb.SetActive(true);
             shengshi.SetActive(true);
             touming.SetActive(false);
-            GameObject theCan = Instantiate(canup, BossTransform.position, Quaternion.identity) as GameObject;
+            GameObject theCan = Instantiate(canup, BossTransform.position, Quaternion.identity);
             theCan.transform.parent = BossTransform.transform;
             // The connection is closed only after every write above.
             SQL.CloseSqlConnection();

@@ -31,10 +31,10 @@ public class CBgongjiSlider : MonoBehaviour
         {
             int kind = Random.Range(0, 2);
             // gongji needs at least six points and CBgongji two prefabs.
-            int point = UnityEngine.Random.Range(0, 6);
+            int point = Random.Range(0, 6);
 
 
-            var theGongji = Instantiate(CBgongji[kind], gongji[point].position, Quaternion.identity) as GameObject;
+            var theGongji = Instantiate(CBgongji[kind], gongji[point].position, Quaternion.identity);
             theGongji.transform.parent = CB.transform;
             GetComponent<Slider>().value = 100;
 

@@ -73,7 +73,7 @@ public class CloseW : MonoBehaviour
             Gongji.GetComponent<BPlayerHurt>().ShuXText.GetComponent<Text>().text = "S：300%";
             // At the top quality, the upgrade button is disabled and greyed. Nothing in this
             // method turns it back on.
-            Gongji.GetComponent<BPlayerHurt>().ShuXButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
+            Gongji.GetComponent<BPlayerHurt>().ShuXButton.GetComponent<Button>().enabled = false;
             Gongji.GetComponent<BPlayerHurt>().ShuXButton.GetComponent<Image>().color = new Color(0.5f, 0.5f, 0.5f);
         }
         else if (Gongji.GetComponent<BPlayerHurt>().ShuX <= 2)
@@ -155,7 +155,7 @@ public class CloseW : MonoBehaviour
         {
             Fangyu.GetComponent<BPlayerFang>().Fang = Fangyu.GetComponent<BPlayerFang>().Fang * 30 / 10;
             Fangyu.GetComponent<BPlayerFang>().ShuXText.GetComponent<Text>().text = "S：300%";
-            Fangyu.GetComponent<BPlayerFang>().ShuXButton.GetComponent<UnityEngine.UI.Button>().enabled = false;
+            Fangyu.GetComponent<BPlayerFang>().ShuXButton.GetComponent<Button>().enabled = false;
             Fangyu.GetComponent<BPlayerFang>().ShuXButton.GetComponent<Image>().color = new Color(0.5f, 0.5f, 0.5f);
         }
         else if (Fangyu.GetComponent<BPlayerFang>().FShuX <= 2)

@@ -56,7 +56,7 @@ public class Skill : MonoBehaviour
         else
         {
             // When short of coins, a notice is spawned under TheTransform instead.
-            var theCant = Instantiate(noGod, TheTransform.position, Quaternion.identity) as GameObject;
+            var theCant = Instantiate(noGod, TheTransform.position, Quaternion.identity);
             theCant.transform.parent = TheTransform.transform;
         }
     }

@@ -55,10 +55,10 @@ public class TArmor : MonoBehaviour {
 			hurtText.GetComponent<Text>().text=Allhurt.ToString();
 			NeedGodText.GetComponent<Text>().text=AllNeedGod.ToString();
 			AllIText.GetComponent<Text>().text=AllI.ToString();
-			 GameObject theUp=Instantiate(canUp,TheTransform.position,Quaternion.identity)as GameObject;
+			 GameObject theUp=Instantiate(canUp,TheTransform.position,Quaternion.identity);
 			 theUp.transform.parent=TheTransform.transform;
 		}else{
-			 GameObject on=Instantiate(noGod,TheTransform.position,Quaternion.identity)as GameObject;
+			 GameObject on=Instantiate(noGod,TheTransform.position,Quaternion.identity);
 			 on.transform.parent=TheTransform.transform;
 			
 		}

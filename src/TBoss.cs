@@ -87,7 +87,7 @@ public class TBoss : MonoBehaviour {
 				playerSlider.GetComponent<Slider>().value.ToString()+"/"+
 				playerSlider.GetComponent<Slider>().maxValue.ToString();
 
-			GameObject on = Instantiate(BeAttack,OnMain.position,Quaternion.identity) as GameObject;
+			GameObject on = Instantiate(BeAttack,OnMain.position,Quaternion.identity);
 			on.transform.parent =OnMain;
 		}
 
@@ -167,10 +167,10 @@ public class TBoss : MonoBehaviour {
 
 		int side = Random.Range(0,2);
 		if(side<1){
-			GameObject on = Instantiate(OnhurtLeft,TBossTransform.position,Quaternion.identity) as GameObject;
+			GameObject on = Instantiate(OnhurtLeft,TBossTransform.position,Quaternion.identity);
 			on.transform.parent =TBossTransform;
 		}else{
-			GameObject on = Instantiate(OnhutrRight,TBossTransform.position,Quaternion.identity) as GameObject;
+			GameObject on = Instantiate(OnhutrRight,TBossTransform.position,Quaternion.identity);
 			on.transform.parent =TBossTransform;
 		}
 

@@ -66,7 +66,7 @@ public class TheBuy : MonoBehaviour {
 		}else{
 			
 			// Popup is parented under thehere so it appears inside the shop layout.
-			GameObject nogod=Instantiate(NoGod,thehere.position,Quaternion.identity)as GameObject;
+			GameObject nogod=Instantiate(NoGod,thehere.position,Quaternion.identity);
 			nogod.transform.parent = thehere.transform;
 			
 		}
@@ -98,7 +98,7 @@ public class TheBuy : MonoBehaviour {
 		 DB.CloseSqlConnection ();
 		}else{
 			
-			GameObject nogod=Instantiate(NoGod,thehere.position,Quaternion.identity)as GameObject;
+			GameObject nogod=Instantiate(NoGod,thehere.position,Quaternion.identity);
 			nogod.transform.parent = thehere.transform;
 			
 		}
@@ -133,7 +133,7 @@ public void buyXinxin(){
 		 DB.CloseSqlConnection ();
 		}else if(tangxianjb.GetComponent<Date>().Diamond<20){
 			
-			GameObject nogod=Instantiate(NoGod,thehere.position,Quaternion.identity)as GameObject;
+			GameObject nogod=Instantiate(NoGod,thehere.position,Quaternion.identity);
 			nogod.transform.parent = thehere.transform;
 			
 		}

@@ -44,11 +44,11 @@ public class TheChengBao : MonoBehaviour
         // attHere needs at least four points and Godinhere at least nine, since the upper bounds
         // are excluded.
         int attPoint = Random.Range(0, 4);
-        var theAtt = Instantiate(att, attHere[attPoint].position, Quaternion.identity) as GameObject;
+        var theAtt = Instantiate(att, attHere[attPoint].position, Quaternion.identity);
         theAtt.transform.parent = OnAtt.transform;
 
         int godPoint = Random.Range(0, 9);
-        var theGod = Instantiate(God, Godinhere[godPoint].position, Quaternion.identity) as GameObject;
+        var theGod = Instantiate(God, Godinhere[godPoint].position, Quaternion.identity);
         theGod.transform.parent = OnGod.transform;
     }
 
