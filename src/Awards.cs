@@ -157,15 +157,12 @@ public class Awards : MonoBehaviour {
             // Card 1 draws until it differs from a. Each later card rejects every earlier value,
             // so the twelve values form a shuffle of 0 to 11 without a separate array.
             int b = Random.Range(0, 12);
-            // j counts the rejected draws for card 1 only. Nothing below reads it.
-            int j = 0;
             // Rejection sampling: when only one value is left free, as for the last card, each try
             // hits it with chance 1 in 12. That is about 12 tries on average. Loops end with
             // probability 1, but their length is unbounded.
             while (b ==a)
             {
                 b = Random.Range(0, 12);
-                j++;
             }
             if (b <= 6)
             {

@@ -129,28 +129,28 @@ public class BPlayerFang : MonoBehaviour
             int g = BPlayerHurt.Grade(FShuX);
             if (FDengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 20 / 10 * g / 10);
             }
             else if (FDengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 30 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 30 / 10 * g / 10);
             }
             else if (FDengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 37 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 37 / 10 * g / 10);
             }
             else if (FDengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 45 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 45 / 10 * g / 10);
 
             }
             else if (FDengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 55 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 55 / 10 * g / 10);
             }
             else if (FDengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 67 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 67 / 10 * g / 10);
             }
             else if (FDengJi == 7)
             {
@@ -158,7 +158,7 @@ public class BPlayerFang : MonoBehaviour
             }
             else
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 15 / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(Fang * 15 / 10);
             }
             FangText.GetComponent<Text>().text = Fang.ToString();
             // Each call opens its own connection to Date.db under persistentDataPath and closes it
@@ -260,27 +260,27 @@ public class BPlayerFang : MonoBehaviour
             int g = BPlayerHurt.Grade(FShuX);
             if (FDengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 20 / 10 * g / 10);
             }
             else if (FDengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 30 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 30 / 10 * g / 10);
             }
             else if (FDengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 37 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 37 / 10 * g / 10);
             }
             else if (FDengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 45 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 45 / 10 * g / 10);
             }
             else if (FDengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 55 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 55 / 10 * g / 10);
             }
             else if (FDengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 67 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(all * 67 / 10 * g / 10);
             }
             else if (FDengJi == 7)
             {
@@ -288,7 +288,7 @@ public class BPlayerFang : MonoBehaviour
             }
             else
             {
-                DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 15 / 10);
+                DengJiText.GetComponent<Text>().text = "Next："+(Fang * 15 / 10);
             }
             FangText.GetComponent<Text>().text = Fang.ToString();
             string path = Application.persistentDataPath + "/Date.db";
@@ -382,27 +382,27 @@ public class BPlayerFang : MonoBehaviour
         int g = BPlayerHurt.Grade(FShuX);
         if (FDengJi == 1)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 20 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next："+(all * 20 / 10 * g / 10);
         }
         else if (FDengJi == 2)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 30 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next："+(all * 30 / 10 * g / 10);
         }
         else if (FDengJi == 3)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 37 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next："+(all * 37 / 10 * g / 10);
         }
         else if (FDengJi == 4)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 45 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next："+(all * 45 / 10 * g / 10);
         }
         else if (FDengJi == 5)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 55 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next："+(all * 55 / 10 * g / 10);
         }
         else if (FDengJi == 6)
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(all * 67 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next："+(all * 67 / 10 * g / 10);
         }
         else if (FDengJi == 7)
         {
@@ -410,7 +410,7 @@ public class BPlayerFang : MonoBehaviour
         }
         else
         {
-            DengJiText.GetComponent<Text>().text = ""+"Next："+(Fang * 15 / 10);
+            DengJiText.GetComponent<Text>().text = "Next："+(Fang * 15 / 10);
         }
         DengJiNumText.GetComponent<Text>().text = FDengJi.ToString();
         DengJiNeedText.GetComponent<Text>().text = FDengJiNeed.ToString();

@@ -124,28 +124,28 @@ public class BPlayerHurt : MonoBehaviour
             int g = Grade(ShuX);
             if (DengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text =""+"Next："+ (all * 15 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text ="Next："+ (all * 15 / 10 * g / 10);
             }
             else if (DengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 19 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 19 / 10 * g / 10);
             }
             else if  (DengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 25 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 25 / 10 * g / 10);
             }
             else if (DengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 32 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 32 / 10 * g / 10);
 
             }
             else if (DengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 4 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 4 * g / 10);
             }
             else if (DengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 5 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 5 * g / 10);
             }
             else if (DengJi == 7)
             {
@@ -249,28 +249,28 @@ public class BPlayerHurt : MonoBehaviour
             int g = Grade(ShuX);
             if (DengJi == 1)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 15 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 15 / 10 * g / 10);
             }
             else if (DengJi == 2)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 19 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 19 / 10 * g / 10);
             }
             else if (DengJi == 3)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 25 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 25 / 10 * g / 10);
             }
             else if (DengJi == 4)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 32 / 10 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 32 / 10 * g / 10);
 
             }
             else if (DengJi == 5)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 4 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 4 * g / 10);
             }
             else if (DengJi == 6)
             {
-                DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 5 * g / 10);
+                DengJiText.GetComponent<Text>().text = "Next：" + (all * 5 * g / 10);
             }
             else if (DengJi == 7)
             {
@@ -366,28 +366,28 @@ public class BPlayerHurt : MonoBehaviour
         int g = Grade(ShuX);
         if (DengJi == 1)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 15 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next：" + (all * 15 / 10 * g / 10);
         }
         else if (DengJi == 2)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 19 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next：" + (all * 19 / 10 * g / 10);
         }
         else if (DengJi == 3)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 25 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next：" + (all * 25 / 10 * g / 10);
         }
         else if (DengJi == 4)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 32 / 10 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next：" + (all * 32 / 10 * g / 10);
 
         }
         else if (DengJi == 5)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 4 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next：" + (all * 4 * g / 10);
         }
         else if (DengJi == 6)
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (all * 5 * g / 10);
+            DengJiText.GetComponent<Text>().text = "Next：" + (all * 5 * g / 10);
         }
         else if (DengJi == 7 || DengJi == 8)
         {
@@ -395,7 +395,7 @@ public class BPlayerHurt : MonoBehaviour
         }
         else 
         {
-            DengJiText.GetComponent<Text>().text = "" + "Next：" + (hurt * 12/ 10);
+            DengJiText.GetComponent<Text>().text = "Next：" + (hurt * 12/ 10);
         }
         DengJiNumText.GetComponent<Text>().text = DengJi.ToString();
         DengJiNeedText.GetComponent<Text>().text = DengJiNeed.ToString();

@@ -62,7 +62,7 @@ public class CloseW : MonoBehaviour
         else if (Gongji.GetComponent<BPlayerHurt>().DengJi == 7)
             Gongji.GetComponent<BPlayerHurt>().hurt = a * 5;
         else
-            Gongji.GetComponent<BPlayerHurt>().hurt = a * 1;
+            Gongji.GetComponent<BPlayerHurt>().hurt = a;
 
         // The quality multiplier is applied on top of the grade result. ShuX 0 gives 3, 1 to 2
         // gives 2, 3 to 6 gives 1.5, 7 to 11 gives 1.3, exactly 20 gives 1, and anything else
@@ -148,7 +148,7 @@ public class CloseW : MonoBehaviour
         else if (Fangyu.GetComponent<BPlayerFang>().FDengJi == 7)
             Fangyu.GetComponent<BPlayerFang>().Fang = a * 67 / 10;
         else
-            Fangyu.GetComponent<BPlayerFang>().Fang = a * 1;
+            Fangyu.GetComponent<BPlayerFang>().Fang = a;
 
         // FShuX uses the same quality bands and multipliers as ShuX for attack.
         if (Fangyu.GetComponent<BPlayerFang>().FShuX == 0)
